@@ -18,7 +18,7 @@ public class levelopend : MonoBehaviour {
 
    /// <summary>
    /// Static so the vehicle can signal without a reference. Update clears it on read, so each hit
-   /// opens a screen once.
+   /// opens a screen once, and none once a result panel shows.
    /// </summary>
    public static bool MissionComplete = false;
 
@@ -35,17 +35,18 @@ public class levelopend : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
+        bool playing = !levelCompletePanal.activeSelf && !levelFailedPanal.activeSelf;
 
 	   if(MissionComplete)
         {
             MissionComplete = false;
-            MissionCompletefun();
+            if (playing) MissionCompletefun();
         }
 
         if (GameOverTrigger)
         {
             GameOverTrigger = false;
-            MissionFailed();
+            if (playing) MissionFailed();
         }
 	}
 
@@ -155,7 +156,8 @@ public class levelopend : MonoBehaviour {
     public void OnClickRestart()
     {
         Time.timeScale = 1;
-        // The static counter survives the reload, so the same level opens again.
+        // The static counter survives the reload; a completed level has already advanced it.
+        if (levelCompletePanal.activeSelf) levelselection.counter--;
         Application.LoadLevel(Application.loadedLevel);
     }
 

@@ -137,6 +137,8 @@ public class GameTests
         Assert.Contains("levelCompletePanal", Names(hit[1]));
         Assert.DoesNotContain("GameplayPanel", Names(hit[1]));
 
+        Type("hit mission");
+        Assert.DoesNotContain("levelFailedPanal", Screen("hit Finish"));
         var locks = Screen("OnClickNext");
         Assert.Equal(2, PlayerPrefs.GetInt("level2"));
         Assert.DoesNotContain("locks[1]", locks);
@@ -144,6 +146,7 @@ public class GameTests
 
         Type("button 10");
         Assert.DoesNotContain("Nextbtn", Screen("hit mission"));
+        Assert.Contains("Level[9]", Screen("OnClickRestart"));
     }
 
     [Fact]
@@ -155,6 +158,7 @@ public class GameTests
         Assert.Contains("levelFailedPanal", Names(hit[1]));
         Assert.DoesNotContain("levelCompletePanal", Names(hit[1]));
         Assert.DoesNotContain("GameplayPanel", Names(hit[1]));
+        Assert.DoesNotContain("levelCompletePanal", Screen("hit mission"));
     }
 
     [Fact]
