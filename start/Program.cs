@@ -1,4 +1,4 @@
-// The start: builds in code the objects that each of the four scenes holds (blank named placeholders
+// Entry point: builds in code the objects that each of the four scenes holds (blank named placeholders
 // where a scene would hold art), hands them to the engine stand-in, and reads typed input.
 using System;
 using System.Collections.Generic;

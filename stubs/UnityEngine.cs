@@ -1,5 +1,5 @@
 // Stand-in for the Unity engine (UnityEngine), which is not on these machines. It holds only the
-// members that src/ and the start call, draws nothing, and runs frames the way Unity runs these
+// members that src/ and Program call, draws nothing, and runs frames the way Unity runs these
 // scripts: Start once before a component's first Update, then Update, then the Invokes that are
 // due; a LoadLevel replaces the scene at the end of the frame, and static fields keep their values.
 using System;
@@ -172,7 +172,7 @@ public static class Application
 }
 
 /// <summary>
-/// The engine's player loop. The start hands it a function that builds each scene's objects.
+/// The engine's player loop. Program hands it a function that builds each scene's objects.
 /// </summary>
 public static class Engine
 {
